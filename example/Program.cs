@@ -29,8 +29,8 @@ public static class Program {
 		heli.AddComponent<Animator>();
 		GameObject ship = Make("Ship", 4, -3.5F);
 		ship.AddComponent<Ship>().vantoc = 1;
-		Danger("dantau1", 0, 0).transform.parent = ship.transform;
-		Danger("dantau2", 0, 0).transform.parent = ship.transform;
+		Danger("dantau1", 1.002F, -0.55F).transform.parent = ship.transform;
+		Danger("dantau2", -0.021F, -0.55F).transform.parent = ship.transform;
 		Make("maybay", 2, 3.5F).AddComponent<maybay>().vantoc = 1.5F;
 		Danger("danbay1", 2, 3);
 		Make("maybay1", 6, 2.5F).AddComponent<maybay1>().vantoc = 2;

@@ -48,7 +48,7 @@ public class GameTests {
 	[Fact]
 	public void CrashFreezesAfterATimeAndAKeyThenRestarts () {
 		Transform heli = At("tructhang");
-		Program.Step("tructhang+maybay");
+		Program.Step("tructhang+maybay Ship+ban1 maybay+ban1");
 		Assert.True(Played("no"));
 		Assert.Equal(new[] { "no" }, heli.GetComponent<Animator>().triggers);
 		Program.Step("key");
@@ -61,6 +61,7 @@ public class GameTests {
 		Program.Step("key");
 		Program.Step("");
 		Assert.NotSame(heli, At("tructhang"));
+		Assert.False(Shown<SpriteRenderer>("dantau1") || Shown<SpriteRenderer>("danbay1"));
 		Assert.Equal(0, Time.timeScale);
 		Assert.True(Shown<Text>("play"));
 		Assert.False(Shown<Text>("ketthuc"));

@@ -47,6 +47,11 @@ public class tructhang : MonoBehaviour {
 			text.GetComponent<Text>().enabled=true;
 				if(Input.anyKeyDown)
 				{
+					Ship.LeftActive = false;
+					Ship.RightActive = false;
+					maybay.BombActive = false;
+					maybay1.BombActive = false;
+					maybay2.BombActive = false;
 					Application.LoadLevel(Application.loadedLevel);
 				}
 			}

@@ -13,7 +13,7 @@ public class tructhang : MonoBehaviour {
 	void Start () {
 		_animator = transform.GetComponentInChildren<Animator>();
 		text = GameObject.Find("ketthuc").GetComponent<Text>();
-		text.GetComponent<Text>().enabled = false;
+		text.enabled = false;
 		WingSound = GameObject.Find("sfx_wing (1)").GetComponent<AudioSource>();
 		HitSound = GameObject.Find ("no").GetComponent<AudioSource>();
 	}
@@ -44,7 +44,7 @@ public class tructhang : MonoBehaviour {
 			GameOverTimer=GameOverTimer+Time.deltaTime;
 			if (GameOverTimer>=0.15f){
 			Time.timeScale = 0;
-			text.GetComponent<Text>().enabled=true;
+			text.enabled=true;
 				if(Input.anyKeyDown)
 				{
 					Ship.LeftActive = false;

@@ -31,13 +31,11 @@ public class tructhang : MonoBehaviour {
 		
 		if(jumpVelocity>0)
 		{
-			float lerp = Mathf.Lerp(0, 20, jumpVelocity / 3);
-			transform.rotation = Quaternion.Euler (0, 0, lerp);
+			transform.rotation = Quaternion.Euler (0, 0, Mathf.Lerp(0, 20, jumpVelocity / 3));
 		}
 		else
 		{
-			float lerp = Mathf.Lerp(0, -50, -jumpVelocity / 6);
-			transform.rotation = Quaternion.Euler (0, 0, lerp);
+			transform.rotation = Quaternion.Euler (0, 0, Mathf.Lerp(0, -50, -jumpVelocity / 6));
 		}
 		if(IsGameOver==true)
 		{
